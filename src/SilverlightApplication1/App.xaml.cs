@@ -22,7 +22,11 @@ namespace SilverlightApplication1
 
         private void Application_Startup(object sender, StartupEventArgs e)
         {
-            this.RootVisual = new lugeja2();
+            string leht;
+            if (e.InitParams.TryGetValue("leht", out leht))
+                this.RootVisual = (UIElement)Activator.CreateInstance(Type.GetType("SilverlightApplication1." + leht));
+            else
+                this.RootVisual = new lugeja2();
         }
 
         private void Application_Exit(object sender, EventArgs e)
