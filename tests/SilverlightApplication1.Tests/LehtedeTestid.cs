@@ -45,6 +45,9 @@ namespace SilverlightApplication1.Tests
             return tulemus;
         }
 
+        static double[] Kohad(params string[] nimed) =>
+            nimed.SelectMany(n => new[] { Canvas.GetLeft(Program.Leia(n)), Canvas.GetTop(Program.Leia(n)) }).ToArray();
+
         static void Oota(Func<bool> tingimus) => Assert.True(SpinWait.SpinUntil(() => Loe(tingimus), 10000));
 
         [Fact]
@@ -124,8 +127,7 @@ namespace SilverlightApplication1.Tests
             foreach (string nimi in new[] { "ring1", "ring1", "ruut1" })
                 Program.Kask("click " + nimi);
             Assert.Equal("ring1: 2\nruut1: 1\n", Loe(() => ((TextBlock)Program.Leia("tekst1")).Text));
-            Assert.All(Loe(() => new[] { "ring1", "ruut1" }.SelectMany(n => new[] { Canvas.GetLeft(Program.Leia(n)), Canvas.GetTop(Program.Leia(n)) }).ToList()),
-                k => Assert.InRange(k, 0, 499));
+            Assert.All(Loe(() => Kohad("ring1", "ruut1")), k => Assert.InRange(k, 0, 499));
         }
 
         [Fact]
@@ -134,8 +136,7 @@ namespace SilverlightApplication1.Tests
             Program.Kaivita("leht=ruudustik");
             Program.Kask("click 15");
             Program.Kask("click 1");
-            Assert.Equal("60 60 0 0", Loe(() => string.Join(" ", new[] { "15", "1" }
-                .SelectMany(n => new[] { Canvas.GetLeft(Program.Leia(n)), Canvas.GetTop(Program.Leia(n)) }))));
+            Assert.Equal("60 60 0 0", Loe(() => string.Join(" ", Kohad("15", "1"))));
         }
     }
 }
