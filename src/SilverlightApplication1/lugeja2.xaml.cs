@@ -23,6 +23,7 @@ namespace SilverlightApplication1
 
         void klient_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
+            if (e.Error != null) { MessageBox.Show((e.Error.InnerException ?? e.Error).Message); return; }
             XDocument doc = XDocument.Parse(e.Result);
             foreach(XElement isik in doc.Descendants("isik"))
             {

@@ -66,10 +66,16 @@ namespace SilverlightApplication1.Tests
         }
 
         [Fact]
-        public void Lugeja2IlmaServeritaAnnabVeaTeateJaJatkab()
+        public void Lugeja2IlmaServeritaNaitabViga()
         {
             Program.Kaivita();
-            Oota(() => vead.ToString().StartsWith("throw new Error(\"Unhandled Error in Silverlight Application "));
+            Oota(() => valjund.ToString() == "Connection refused (localhost:1356)\n");
+            Assert.Equal("", vead.ToString());
+            using (Serveeri("pole xml"))
+            {
+                Program.Kaivita();
+                Oota(() => vead.ToString().StartsWith("throw new Error(\"Unhandled Error in Silverlight Application "));
+            }
             Assert.NotNull(Loe(() => Program.Leia("juur")));
         }
 
